@@ -1,0 +1,7 @@
+using System.Data.OleDb;
+
+using Cobasb101Stub.BusinessObjects;
+
+namespace Cobasb101Stub
+{
+}
