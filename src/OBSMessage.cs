@@ -89,5 +89,12 @@ namespace Cobasb101Stub
         public XmlDocument OBSXml { get { return _XML; } set { _XML = value; } }
     }
 
+    /// <summary>
+    /// The set of observation messages received.
+    /// </summary>
+    class OBSMessageSet : List<OBSMessage>
+    {
+    }
+
 
 }

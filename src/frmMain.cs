@@ -163,17 +163,17 @@ namespace Cobasb101Stub
 
             linkObject = new LinkLabel.Link();
             linkObject.LinkData = cobasb101Stub.Properties.Settings.Default.SupportLink;
-            // Set the length to the Text's length.
-            linkObject.Length = linkSupport.Text.Length;
             // Associate the Link object with the Links collection.
             linkSupport.Links.Add(linkObject);
+            // Set the length to the Text's length.
+            linkObject.Length = linkSupport.Text.Length;
 
             linkObject = new LinkLabel.Link();
             linkObject.LinkData = cobasb101Stub.Properties.Settings.Default.ClearingHouseLink;
-            // Set the length to the Text's length.
-            linkObject.Length = linkClearingHouse.Text.Length;
             // Associate the Link object with the Links collection.
             linkClearingHouse.Links.Add(linkObject);
+            // Set the length to the Text's length.
+            linkObject.Length = linkClearingHouse.Text.Length;
         }
 
         /// <summary>

@@ -1,7 +1,0 @@
-using System.Data.OleDb;
-
-using Cobasb101Stub.BusinessObjects;
-
-namespace Cobasb101Stub
-{
-}
