@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -28,8 +29,16 @@ namespace Cobasb101Stub.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            AppDomain.CurrentDomain.DomainUnload += delegate { stand.Kill(); };
-            stand.StandardOutput.ReadLine();
+            AppDomain.CurrentDomain.DomainUnload += delegate { stand.Kill(); Directory.Delete(Data, true); };
+            string first = null;
+            using (ManualResetEventSlim started = new ManualResetEventSlim())
+            {
+                stand.OutputDataReceived += (o, e) => { if (first == null) { first = e.Data ?? ""; started.Set(); } };
+                stand.BeginOutputReadLine();
+                started.Wait(30000);
+            }
+            if (first == null || !first.StartsWith("Results web service stand-in listening"))
+                throw new InvalidOperationException("The web service stand-in did not start: " + first);
         }
 
         public static void Reset()
@@ -94,10 +103,10 @@ namespace Cobasb101Stub.Tests
         public readonly List<string> Dialogs = new List<string>();
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
 
-        public Session()
+        public Session(string comPort = "COM3")
         {
             Stand.Reset();
-            Settings.Default.ComPort = "COM3";
+            Settings.Default.ComPort = comPort;
             Settings.Default.LastCOMPort = "";
             Settings.Default.LastDeviceId = "";
             frmMain.serialId = null;
@@ -174,8 +183,23 @@ namespace Cobasb101Stub.Tests
                 if (DateTime.Now > end)
                     throw new TimeoutException("Condition not met. Log:\n" + Log);
                 Application.DoEvents();
+                RaiseDataReceived();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// Mono never raises SerialPort.DataReceived, so this does the runtime's part: once bytes
+        /// wait on the open port and stop growing, the form's handler is raised.
+        /// </summary>
+        void RaiseDataReceived()
+        {
+            SerialPort port = Get<SerialPort>("comPort");
+            if (!port.IsOpen || port.BytesToRead == 0)
+                return;
+            for (int waiting = 0; waiting != port.BytesToRead; Thread.Sleep(100))
+                waiting = port.BytesToRead;
+            Call("comPort_DataReceived", null, null);
         }
 
         public void Dispose()
