@@ -96,17 +96,15 @@ namespace Cobasb101Stub.BusinessObjects
                         {
                             success = false;
                         }
-                        if (!success)
-                        {
-                            // Any prefix of three underscores with four digits passes; underscores
-                            // fail the letter test earlier, so this branch is not reached.
-                            if (Int32.TryParse(this_nhi.Substring(3, 4), out x) && (this_nhi.Substring(0, 3) == "___"))
-                            { //check for test NHIs
-                                success = true;
-                            }
+
+
+                    }
+                    if (!success)
+                    {
+                        if (Int32.TryParse(this_nhi.Substring(3, 4), out x) && (this_nhi.Substring(0, 3) == "___"))
+                        { //check for test NHIs
+                            success = true;
                         }
-
-
                     }
 
 
