@@ -98,7 +98,7 @@ namespace AnalyserStub
                     if (Parses(pending.Substring(0, end + 1)))
                     {
                         Console.WriteLine("<< " + pending.Substring(0, end + 1));
-                        pending = pending.Substring(end + 1);
+                        pending = pending.Substring(end + 1).TrimStart();
                         return;
                     }
                 }
