@@ -73,9 +73,7 @@ namespace Cobasb101Stub.Tests
                     for (int b = 0; b < boxes.Length; b++)
                         for (int n = 0; n <= b; n++)
                             File.WriteAllText(boxes[b] + "20261214-09330" + n + "_ABC1235_HbA1c_S3.obx", Svc);
-                    s.Pump(() => typeof(frmMain).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Where(f => f.Name.StartsWith("bw") && f.Name != "bwCOMPortChecker" && f.GetValue(s.Form) != null)
-                        .All(f => !((System.ComponentModel.BackgroundWorker)f.GetValue(s.Form)).IsBusy));
+                    s.WaitForWorkers();
                     s.Call("BoxCountOnTimedEvent", null, null);
                     string[] counts = { "txtOutboxCount", "txtInvalidCount", "txtErrorCount", "txtHeldCount" };
                     s.Pump(() => string.Join(",", counts.Select(c => s.Get<TextBox>(c).Text)) == "1,2,3,4");

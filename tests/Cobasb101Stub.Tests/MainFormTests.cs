@@ -68,7 +68,7 @@ namespace Cobasb101Stub.Tests
                     s.Show();
                     PictureBox online = s.Get<PictureBox>("imgOnline");
                     Button upload = s.Get<Button>("butUpload");
-                    s.Pump(() => !s.Get<System.ComponentModel.BackgroundWorker>("bwConnectivity").IsBusy);
+                    s.WaitForWorkers();
                     online.Visible = false;
                     upload.Enabled = false;
                     s.Call("ConnectivityOnTimedEvent", null, null);

@@ -202,13 +202,19 @@ namespace Cobasb101Stub.Tests
             Call("comPort_DataReceived", null, null);
         }
 
+        /// <summary>Pumps until none of the form's background workers is busy.</summary>
+        public void WaitForWorkers()
+        {
+            Pump(() => typeof(frmMain).GetFields(Any).Where(f => f.FieldType == typeof(BackgroundWorker))
+                .All(f => f.GetValue(Form) == null || !((BackgroundWorker)f.GetValue(Form)).IsBusy));
+        }
+
         public void Dispose()
         {
             typeof(frmMain).GetField("disableBackgroundWorkers", Any).SetValue(Form, true);
             Call("StopCOMPortChecker");
             // Lets the workers' last reports reach the form before it goes.
-            Pump(() => typeof(frmMain).GetFields(Any).Where(f => f.FieldType == typeof(BackgroundWorker))
-                .All(f => f.GetValue(Form) == null || !((BackgroundWorker)f.GetValue(Form)).IsBusy));
+            WaitForWorkers();
             closer.Dispose();
             Form.Close();
             Form.Dispose();
