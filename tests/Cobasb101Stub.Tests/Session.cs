@@ -189,8 +189,10 @@ namespace Cobasb101Stub.Tests
         }
 
         /// <summary>
-        /// Mono never raises SerialPort.DataReceived, so this does the runtime's part: once bytes
-        /// wait on the open port and stop growing, the form's handler is raised.
+        /// Mono never raises SerialPort.DataReceived, so this does the runtime's part as
+        /// stubs/MonoStart does: once bytes wait on the open port and stop growing, the port's own
+        /// event is raised through Mono's internal SerialPort.OnDataReceived, and the form's
+        /// subscription runs.
         /// </summary>
         void RaiseDataReceived()
         {
@@ -199,7 +201,8 @@ namespace Cobasb101Stub.Tests
                 return;
             for (int waiting = 0; waiting != port.BytesToRead; Thread.Sleep(100))
                 waiting = port.BytesToRead;
-            Call("comPort_DataReceived", null, null);
+            typeof(SerialPort).GetMethod("OnDataReceived", Any, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new[] {
+                Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Any, null, new object[] { SerialData.Chars }, null) });
         }
 
         /// <summary>Pumps until none of the form's background workers is busy.</summary>
