@@ -20,43 +20,52 @@ using Cobasb101Stub;
 
 namespace MonoStart
 {
-    static class Program
+    public static class Program
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", Any, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+        static readonly object chars = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Any, null, new object[] { SerialData.Chars }, null);
 
         [STAThread]
         static void Main()
         {
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            Thread raiser = new Thread(RaiseDataReceived);
+            Thread raiser = new Thread(WatchPorts);
             raiser.IsBackground = true;
             raiser.Start();
             typeof(frmMain).Assembly.EntryPoint.Invoke(null, null);
         }
 
-        static void RaiseDataReceived()
+        static void WatchPorts()
         {
-            MethodInfo onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", Any, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
-            object chars = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Any, null, new object[] { SerialData.Chars }, null);
             while (true)
             {
                 Thread.Sleep(100);
                 foreach (SerialPort port in OpenPorts())
                 {
-                    int waiting = 0;
                     try
                     {
-                        for (; waiting != port.BytesToRead; Thread.Sleep(100))
-                            waiting = port.BytesToRead;
+                        RaiseDataReceived(port);
                     }
                     catch (InvalidOperationException)
                     {
-                        continue; // closed meanwhile
+                        // closed meanwhile
                     }
-                    if (waiting > 0)
-                        onDataReceived.Invoke(port, new[] { chars });
                 }
             }
+        }
+
+        /// <summary>
+        /// Once bytes wait on the open port and have stopped growing, raises the port's own
+        /// DataReceived event. The tests raise it through here too.
+        /// </summary>
+        public static void RaiseDataReceived(SerialPort port)
+        {
+            int waiting = 0;
+            for (; waiting != port.BytesToRead; Thread.Sleep(100))
+                waiting = port.BytesToRead;
+            if (waiting > 0)
+                onDataReceived.Invoke(port, new[] { chars });
         }
 
         static List<SerialPort> OpenPorts()

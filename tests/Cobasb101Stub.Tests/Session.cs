@@ -189,20 +189,14 @@ namespace Cobasb101Stub.Tests
         }
 
         /// <summary>
-        /// Mono never raises SerialPort.DataReceived, so this does the runtime's part as
-        /// stubs/MonoStart does: once bytes wait on the open port and stop growing, the port's own
-        /// event is raised through Mono's internal SerialPort.OnDataReceived, and the form's
-        /// subscription runs.
+        /// Mono never raises SerialPort.DataReceived, so this does the runtime's part through
+        /// stubs/MonoStart, as the program's start under Mono does.
         /// </summary>
         void RaiseDataReceived()
         {
             SerialPort port = Get<SerialPort>("comPort");
-            if (!port.IsOpen || port.BytesToRead == 0)
-                return;
-            for (int waiting = 0; waiting != port.BytesToRead; Thread.Sleep(100))
-                waiting = port.BytesToRead;
-            typeof(SerialPort).GetMethod("OnDataReceived", Any, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new[] {
-                Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), Any, null, new object[] { SerialData.Chars }, null) });
+            if (port.IsOpen)
+                MonoStart.Program.RaiseDataReceived(port);
         }
 
         /// <summary>Pumps until none of the form's background workers is busy.</summary>
