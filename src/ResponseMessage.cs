@@ -15,8 +15,8 @@ namespace Cobasb101Stub
 
         protected void OpenTemplateFile()
         {
-            // Reads the whole template into memory; the reader is not disposed here.
-            _template_raw = File.OpenText(_template_path).ReadToEnd();
+            // Reads the whole template into memory and closes the file.
+            _template_raw = File.ReadAllText(_template_path);
             _response = _template_raw;
          
         }

@@ -10,6 +10,7 @@ using System.Xml.Schema;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml.XPath;
+using System.Text.RegularExpressions;
 using System.Collections.Specialized;
 using System.Data;
 using System.Drawing;
@@ -46,6 +47,7 @@ namespace Cobasb101Stub
         private BackgroundWorker bwConnectivity;
         private BackgroundWorker bwAssociatedDevices;
         private BackgroundWorker bwCOMPortChecker;
+        private System.Timers.Timer tmrCOMPortChecker;
 
         /// <summary>
         /// A single port instance is shared by the UI thread and the port-checker worker.
@@ -177,8 +179,8 @@ namespace Cobasb101Stub
         }
 
         /// <summary>
-        /// Needs an application GUID of at least 5 characters. Substring takes its last 5 for
-        /// display and throws on anything shorter.
+        /// The last 5 characters of the application GUID are shown as the Seat ID, or the whole
+        /// GUID when it is shorter.
         /// </summary>
         private void frmMain_Shown(object sender, EventArgs e)
         {
@@ -194,13 +196,21 @@ namespace Cobasb101Stub
             //if the guid is still blank we need to create a new one
             if (applicationGUID == "")
             {
-                applicationGUID = GetApplicationGUID();
-                // activationGUIDlocation has no trailing separator, so the file name passed here
-                // carries its own backslash.
-                ApplicationGUID_ToFile(activationGUIDlocation, "\\application_guid.txt", applicationGUID);
+                try
+                {
+                    applicationGUID = GetApplicationGUID();
+                    // activationGUIDlocation has no trailing separator, so the file name passed here
+                    // carries its own backslash.
+                    ApplicationGUID_ToFile(activationGUIDlocation, "\\application_guid.txt", applicationGUID);
+                }
+                catch (Exception ex)
+                {
+                    // The start goes on without an ID. Nothing is saved, so the next start asks again.
+                    WriteLogMessage("Error getting the Application ID from the server. " + ex.Message, 3);
+                }
             }
 
-            txtActivationGUID.Text = applicationGUID.Substring(applicationGUID.Length - 5);
+            txtActivationGUID.Text = applicationGUID.Substring(Math.Max(0, applicationGUID.Length - 5));
 
             WriteLogMessage("Application ID is " + applicationGUID, 1);
 
@@ -832,15 +842,20 @@ namespace Cobasb101Stub
         }
 
         /// <summary>
-        /// Every call creates a new timer and a new worker and replaces the field. The previous
-        /// timer keeps its Elapsed handler.
+        /// Every call creates a new timer and a new worker and replaces the fields. The previous
+        /// timer is disposed, so only one keeps firing.
         /// </summary>
         private void SetUpCOMPortPolling()
         {
+            if (tmrCOMPortChecker != null)
+            {
+                tmrCOMPortChecker.Dispose();
+            }
             System.Timers.Timer aTimer = new System.Timers.Timer();
             aTimer.Interval = 30000;
             aTimer.Enabled = true;
             aTimer.Elapsed += new ElapsedEventHandler(COMPortOnTimedEvent);
+            tmrCOMPortChecker = aTimer;
 
             bwCOMPortChecker = new BackgroundWorker();
             bwCOMPortChecker.WorkerReportsProgress = true;
@@ -889,11 +904,12 @@ namespace Cobasb101Stub
             XmlDocument xmlDoc = new XmlDocument();
 
             fullMessage += receivedData;
-            // A chunk whose length is an exact multiple of 1024 is taken as part of a longer
-            // message and only appended. Any other length ends the message and the buffer is
-            // parsed. For example, 1024 characters followed by 300 parses 1324 characters. A
-            // zero-length chunk is also held.
-            if ((receivedData.Length % 1024) != 0)
+            // startTag keeps the name of the buffer's first element. Chunks are only appended until
+            // that element's end tag has arrived, however the port split the message, and then the
+            // buffer is parsed. A buffer with no '<' at all is parsed at once.
+            if (startTag == "")
+                startTag = Regex.Match(fullMessage, "<([A-Za-z_][^\\s/<>]*)[\\s/>]").Groups[1].Value;
+            if (!fullMessage.Contains("<") || (startTag != "" && fullMessage.Contains("</" + startTag + ">")))
             {
                 startTag = "";
 
@@ -1097,10 +1113,10 @@ namespace Cobasb101Stub
                         {
                             XmlDocument xmlFileContents = new XmlDocument();
                             xmlFileContents.LoadXml(fileContents);
-                            HandleObservations(xmlFileContents, serialId);
-                            // The file is deleted once HandleObservations returns, whatever it
-                            // returns. It stays only if reading, parsing or processing throws.
-                            File.Delete(obxFile);
+                            // The file is deleted only when HandleObservations returns true. Otherwise
+                            // it stays in the outbox for a later upload.
+                            if (HandleObservations(xmlFileContents, serialId))
+                                File.Delete(obxFile);
                         }
                     }
                     catch (Exception err)
@@ -1223,8 +1239,8 @@ namespace Cobasb101Stub
         {
             cobasb101Stub.Webservice.Cobasb101Client webService = new cobasb101Stub.Webservice.Cobasb101Client();
 
-            // Blocks the UI thread until the service replies. An exception here is not caught by
-            // frmMain_Shown.
+            // Blocks the UI thread until the service replies. frmMain_Shown logs an exception from
+            // here and goes on.
             return webService.getActivationGUID();
         }
 

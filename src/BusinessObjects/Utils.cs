@@ -92,6 +92,11 @@ namespace Cobasb101Stub.BusinessObjects
                             else
                             { remainder = check; }
                         }
+                        else
+                        {
+                            // No check digit fits a remainder of zero, so the NHI is not valid.
+                            success = false;
+                        }
                         if (!(remainder == Int32.Parse(this_nhi.ToCharArray()[6].ToString())))
                         {
                             success = false;

@@ -31,6 +31,10 @@ namespace Cobasb101Stub.Tests
                     File.Delete(frmMain.outBox + "20261214-093300_ABC1235_HbA1c_S1__7.obx");
                     s.Get<ToolStripMenuItem>("forceUploadToolStripMenuItem1").PerformClick();
                     Assert.Equal("Upload: There are no pending records for upload in the Out Box.", Assert.Single(s.Dialogs));
+
+                    File.WriteAllText(frmMain.outBox + "20261214-093500_ABC1235_HbA1c_S1.obx", Svc.Replace("<SVC.status_cd V=\"NRM\" />", ""));
+                    s.Get<Button>("butUpload").PerformClick();
+                    Assert.Equal(new[] { "20261214-093500_ABC1235_HbA1c_S1.obx" }, s.Files("Outbox"));
                 }
             });
         }

@@ -28,6 +28,21 @@ namespace Cobasb101Stub.Tests
                     ToolStripMenuItem ports = s.Get<ToolStripMenuItem>("comPortToolStripMenuItem");
                     Assert.Contains(ports.DropDownItems.Cast<ToolStripMenuItem>(), i => i.Text == "COM3" && i.Checked);
                 }
+                Stand.Stop();
+                try
+                {
+                    using (Session s = new Session())
+                    {
+                        s.Form.Show();
+                        s.Pump(() => s.Log.Contains("Awaiting COM Port connection..."));
+                        Assert.Contains("Error getting the Application ID from the server.", s.Log);
+                        Assert.False(File.Exists(Path.Combine(s.Root, "application_guid.txt")));
+                    }
+                }
+                finally
+                {
+                    Stand.Start();
+                }
                 using (Session s = new Session())
                 {
                     File.WriteAllText(Path.Combine(s.Root, "application_guid.txt"), "saved-id-ab12c");

@@ -25,7 +25,10 @@ namespace Cobasb101Stub.Tests
                 using (Session s = new Session(cable.ProgramEnd))
                 {
                     s.Show();
-                    cable.Send(Cable.Message("HEL.R01", 7, "<DEV><DEV.serial_id V=\"S9\" /></DEV>"));
+                    string hello = Cable.Message("HEL.R01", 7, "<DEV><DEV.serial_id V=\"S9\" /></DEV>");
+                    cable.Send(hello.Substring(0, 100));
+                    s.Pump(() => s.Get<RichTextBox>("txtReceived").Text.Contains(hello.Substring(0, 100)));
+                    cable.Send(hello.Substring(100));
                     s.Pump(() => cable.Messages().Count == 1);
                     XmlDocument ack = cable.Messages()[0];
                     Assert.Equal("ACK.R01", ack.DocumentElement.Name);

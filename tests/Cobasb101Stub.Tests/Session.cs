@@ -21,15 +21,29 @@ namespace Cobasb101Stub.Tests
     {
         public static readonly string Data = Path.Combine(Path.GetTempPath(), "cobas-stand-" + Guid.NewGuid().ToString("N"));
 
+        static Process stand;
+
         static Stand()
         {
-            Process stand = Process.Start(new ProcessStartInfo("mono", "WebServiceStub.exe http://127.0.0.1:8733/Cobasb101 " + Data)
+            AppDomain.CurrentDomain.DomainUnload += delegate { stand.Kill(); Directory.Delete(Data, true); };
+            Start();
+        }
+
+        /// <summary>Stops the stand-in, so the service is unreachable until Start.</summary>
+        public static void Stop()
+        {
+            stand.Kill();
+            stand.WaitForExit();
+        }
+
+        public static void Start()
+        {
+            stand = Process.Start(new ProcessStartInfo("mono", "WebServiceStub.exe http://127.0.0.1:8733/Cobasb101 " + Data)
             {
                 WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            AppDomain.CurrentDomain.DomainUnload += delegate { stand.Kill(); Directory.Delete(Data, true); };
             string first = null;
             using (ManualResetEventSlim started = new ManualResetEventSlim())
             {
