@@ -93,14 +93,14 @@ namespace Cobasb101Stub
                 sAssemblyProduct = ((System.Reflection.AssemblyProductAttribute)attributes[0]).Product;
             }
 
-            object[] attributesprod = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false);
-            if (attributesprod.Length == 0)
+            object[] attributesCompany = System.Reflection.Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyCompanyAttribute), false);
+            if (attributesCompany.Length == 0)
             {
                 sAssemblyCompany = "Sample Vendor Ltd";
             }
             else
             {
-                sAssemblyCompany = ((System.Reflection.AssemblyCompanyAttribute)attributesprod[0]).Company;
+                sAssemblyCompany = ((System.Reflection.AssemblyCompanyAttribute)attributesCompany[0]).Company;
             }
 
             // Every box path ends in a backslash, so callers append bare file names to it, as
@@ -154,8 +154,8 @@ namespace Cobasb101Stub
             ToolTip ttUpload = new ToolTip();
             ttUpload.SetToolTip(butUpload, "Upload Outbox Observations");
 
-            ToolTip ttOutbox = new ToolTip();
-            ttOutbox.SetToolTip(butErrorFolder, "Open Errors Folder");
+            ToolTip ttErrors = new ToolTip();
+            ttErrors.SetToolTip(butErrorFolder, "Open Errors Folder");
         }
 
         private void Form1_Load(object sender, EventArgs e)
@@ -1022,7 +1022,7 @@ namespace Cobasb101Stub
             DisplayText(receivedData);
         }
 
-        private void SendAcknowledgement(XmlDocument helloMessage, int controlId)
+        private void SendAcknowledgement(XmlDocument receivedMessage, int controlId)
         {
             string ackTemplate;
             AckResponseMessage ackMessage = new AckResponseMessage();
@@ -1040,7 +1040,7 @@ namespace Cobasb101Stub
             System.Threading.Thread.Sleep(1000);
         }
 
-        private void SendRequest(XmlDocument helloMessage, int controlId, string requestCode)
+        private void SendRequest(XmlDocument receivedMessage, int controlId, string requestCode)
         {
             string requestTemplate;
             RequestResponseMessage requestMessage = new RequestResponseMessage();
@@ -1054,7 +1054,7 @@ namespace Cobasb101Stub
             System.Threading.Thread.Sleep(1000);
         }
 
-        private void SendTermination(XmlDocument helloMessage, int controlId)
+        private void SendTermination(XmlDocument receivedMessage, int controlId)
         {
             string trmTemplate;
             TrmResponseMessage termMessage = new TrmResponseMessage();
