@@ -997,7 +997,7 @@ namespace Cobasb101Stub
                         {
                             // The ESC message is forwarded as logged. A failed web call is ignored
                             // and does not stop parsing.
-                            bool result = webservice.logEscMessage(serialId, applicationGUID, fullMessage);
+                            webservice.logEscMessage(serialId, applicationGUID, fullMessage);
                         }
                         catch { 
                             //do nothing - it's ok!
@@ -1100,7 +1100,6 @@ namespace Cobasb101Stub
                         // part.
                         strPath = obxFile.Split('/', '\\');
                         OBXfile = strPath[strPath.Length - 1];
-                        serialId = OBXfile.Split('_')[3].Split('.')[0];
                         serialId = Cobasb101Stub.BusinessObjects.Utils.GetSerialIdFromFilenamePath(obxFile);
             
                         // A name with more than 4 underscore-separated parts is taken as already
@@ -1228,7 +1227,7 @@ namespace Cobasb101Stub
         {
             if (!Directory.Exists(dir))
             {
-                DirectoryInfo dirInfo = Directory.CreateDirectory(dir);
+                Directory.CreateDirectory(dir);
             }
 
             // dir and filename are joined as given, so filename must start with a separator.
